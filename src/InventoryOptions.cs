@@ -81,8 +81,8 @@ public class InventoryOptions: MonoBehaviour
 		// Split is offered only when CombineManager.Split, called with true here rather than the
 		// false used by Inventory, returns "splitSuccess".
 		splitButton.interactable = splitResult == "splitSuccess";
-		// Combine needs at least two items carried by the unit.
-		combineButton.interactable = UnitItemsManager.Instance.GetUnitItems(unitData).Count > 1;
+		// Combine needs an item and at least two items carried by the unit.
+		combineButton.interactable = itemData != null && UnitItemsManager.Instance.GetUnitItems(unitData).Count > 1;
 	}
 
 	public ItemData GetItemData()

@@ -1,0 +1,4 @@
+public class AreaData: Data
+{
+	public AreaData(string id): base("areas", id) {}
+}

@@ -1,0 +1,4 @@
+public class ItemData: Data
+{
+	public ItemData(string id): base("items", id) {}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public class TextButton: MonoBehaviour
+{
+	public void SetText(string label, bool fade)
+	{
+		GetComponentInChildren<FadeTextMesh>().SetLabel(label, fade);
+	}
+}

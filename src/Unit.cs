@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+public class Unit: MonoBehaviour
+{
+	public UnitData unitData;
+}

@@ -1,0 +1,4 @@
+public class UnitData: Data
+{
+	public UnitData(string id): base("units", id) {}
+}

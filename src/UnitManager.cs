@@ -1,0 +1,5 @@
+public class UnitManager
+{
+	public static UnitManager Instance = new UnitManager();
+	public Unit player;
+}
