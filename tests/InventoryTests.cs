@@ -29,10 +29,11 @@ public class InventoryTests
 	[Fact]
 	public void OpenShowsTheSlotsAndArrives()
 	{
-		string screen = Play(carried, "Inventory", "wait 5");
-		Assert.Contains("sound: ui_open", screen);
-		Assert.Contains("text: Choose an item.\nslots: 1.candle< 2.potion 3.potion 4.key 5.handle 6.head 7.- 8.-\n", screen);
-		Assert.Contains("overlay alpha 1.0, panels x 0 0", screen);
+		Assert.Contains("sound: ui_open", Play(carried, "Inventory"));
+		Assert.Contains("overlay alpha 0.0, panels x -1920 1920", Scene.Show());
+		Scene.Run("wait 5");
+		Assert.Contains("text: Choose an item.\nslots: 1.candle< 2.potion 3.potion 4.key 5.handle 6.head 7.- 8.-\n", Scene.Show());
+		Assert.Contains("overlay alpha 1.0, panels x 0 0", Scene.Show());
 	}
 
 	[Fact]
@@ -60,10 +61,12 @@ public class InventoryTests
 	[Fact]
 	public void SelectShowsTheItem()
 	{
-		string screen = Play(carried, "Inventory", "slot 2", "slot 8", "wait 10");
+		string screen = Play(carried, "Inventory", "slot 2", "slot 8");
 		Assert.Contains("slots: 1.candle 2.potion* 3.potion 4.key", screen);
 		Assert.Contains("options: UseButton< CombineButton SplitButton(off) DropButton\ndisplay: items_potion", screen);
-		Assert.Contains("text: A bitter potion. It clears the mind of chaos.", screen);
+		Assert.DoesNotContain("text: A bitter potion. It clears the mind of chaos.", screen);
+		Scene.Run("wait 10");
+		Assert.Contains("text: A bitter potion. It clears the mind of chaos.", Scene.Show());
 	}
 
 	[Fact]
