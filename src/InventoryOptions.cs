@@ -18,7 +18,7 @@ public class InventoryOptions: MonoBehaviour
 	public delegate void EventUse(ItemData itemData);
 	public event EventUse OnEventUse;
 	public delegate void EventDrop(ItemData itemData);
-	public event EventUse OnEventDrop;
+	public event EventDrop OnEventDrop;
 
 
 	////////////////////////////////////////////////////////////////////////////////
