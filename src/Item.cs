@@ -35,7 +35,7 @@ public class Item: Interactable
 		SpriteComponent spriteComponent = childObj.AddComponent<SpriteComponent>();
 		if(ItemManager.Instance.sprites == null)
 		{
-    	ItemManager.Instance.sprites = spriteComponent.LoadSprites("Images/Items");
+			ItemManager.Instance.sprites = spriteComponent.LoadSprites("Images/Items");
 		}
 		// The sprite is named "items_" plus the item's name, for example "items_candle".
 		childObj.GetComponent<SpriteRenderer>().sprite = spriteComponent.GetSprite("items_" + itemData.GetString("name"), ItemManager.Instance.sprites);

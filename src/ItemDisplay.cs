@@ -44,7 +44,7 @@ public class ItemDisplay: MonoBehaviour
 		SpriteComponent spriteComponent = gameObject.AddComponent<SpriteComponent>();
 		if(ItemManager.Instance.sprites == null)
 		{
-    	ItemManager.Instance.sprites = spriteComponent.LoadSprites("Images/Items");
+			ItemManager.Instance.sprites = spriteComponent.LoadSprites("Images/Items");
 		}
 		// The sprite is looked up as "items_" plus the item's name.
 		item.sprite = spriteComponent.GetSprite("items_" + itemData.GetString("name"), ItemManager.Instance.sprites);
