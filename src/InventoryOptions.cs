@@ -49,11 +49,11 @@ public class InventoryOptions: MonoBehaviour
 
 	private Button CreateButton(string buttonName, string label)
 	{
-		GameObject gameObject = UIUtilities.CreatePrefab("InvertMouseSystem/Inventory/Prefabs/InventoryOptionButton", transform);
-		gameObject.name = buttonName;
-		gameObject.GetComponent<TextButton>().SetText(label, false);
-		UIUtilities.AddFontHandler(gameObject, 0.7f);
-		Button button = gameObject.GetComponent<Button>();
+		GameObject buttonObject = UIUtilities.CreatePrefab("InvertMouseSystem/Inventory/Prefabs/InventoryOptionButton", transform);
+		buttonObject.name = buttonName;
+		buttonObject.GetComponent<TextButton>().SetText(label, false);
+		UIUtilities.AddFontHandler(buttonObject, 0.7f);
+		Button button = buttonObject.GetComponent<Button>();
 		// Every button starts disabled until an item is set.
 		button.interactable = false;
 		buttons.Add(button);
