@@ -10,9 +10,9 @@ public class Clea: MonoBehaviour
 	private void Update()
 	{
 		Unit unit = GetComponent<Unit>();
-		if(Input.GetButtonDown("Interact") && InteractableManager.Instance.dictUnitInteractable.ContainsKey(unit.unitData))
+		if(Input.GetButtonDown("Interact") && InteractableManager.Instance.dictUnitInteractable.TryGetValue(unit.unitData, out Interactable interactable))
 		{
-			InteractableManager.Instance.dictUnitInteractable[unit.unitData].PerformInteraction(unit);
+			interactable.PerformInteraction(unit);
 		}
 	}
 
